@@ -70,6 +70,14 @@ namespace TunaWatermarkOutlookAddIn2007
 
         public static int FILE_SIZE = 16;
 
+        public static int ZERO = 0;
+
+        /// <summary>
+        /// The length of the column arrays: slots 1 to 15 hold the mail merge fields, slot 0 is
+        /// not used.
+        /// </summary>
+        public static int LIST_SIZE = 16;
+
         /// <summary>
         /// This margin is in PDF points and is kept from each page edge by the corner and edge
         /// positions.

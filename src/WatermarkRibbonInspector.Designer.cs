@@ -4,6 +4,12 @@ namespace TunaWatermarkOutlookAddIn2007
     {
         private System.ComponentModel.IContainer components = null;
 
+        public WatermarkRibbonInspector()
+            : base(Globals.Factory.GetRibbonFactory())
+        {
+            InitializeComponent();
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -437,6 +443,10 @@ namespace TunaWatermarkOutlookAddIn2007
             this.cbx_mailMergeSalutation.Label = "Salutation: ";
             this.cbx_mailMergeSalutation.Name = "cbx_mailMergeSalutation";
             this.cbx_mailMergeSalutation.SelectionChanged += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.cbx_mailMergeSalutation_SelectionChanged);
+            // 
+            // openFileDialogAddFiles
+            // 
+            this.openFileDialogAddFiles.Multiselect = true;
             // 
             // WatermarkRibbonInspector
             // 

@@ -763,6 +763,163 @@ namespace TunaWatermarkOutlookAddIn2007
         }
         
         /*
+         * This function watermarks every file for every recipient and puts each
+         * recipient's copies on a mail of its own
+         * 
+         * Process id 1 saves the mails in the folder passed, process id 2 sends them
+         * 
+         */
+        private void InitializeWatermarkingProcess(int processId, Outlook.MAPIFolder folder)
+        {
+            Outlook.Application outlookApplication = Globals.ThisAddIn.Application;
+            Outlook.MailItem mailItem = (Outlook.MailItem)outlookApplication.ActiveInspector().CurrentItem;
+
+            //Check if a file has been added or not 
+            if (dd_fileList.Items.Count == Constants.ZERO)
+            {
+                System.Windows.Forms.MessageBox.Show("Please add file(s) for watermarking");
+                return;
+            }
+
+            // As in Preview, the selected file's stored settings are refreshed from the ribbon
+            // first, so the run uses what is on screen.
+            Watermark toRefresh = watermarkList.Find(_watermark => _watermark.fileId == dd_fileList.SelectedItemIndex);
+            Watermark refreshed = GetWatermarkParameters();
+            refreshed.fileId = toRefresh.fileId;
+            refreshed.fileName = toRefresh.fileName;
+            refreshed.filePath = toRefresh.filePath;
+            watermarkList.Remove(toRefresh);
+            watermarkList.Add(refreshed);
+
+            recipientList.Clear();
+
+            if (chbx_mailMerge.Checked)
+            {
+                // With mail merge on, the recipients are the rows of a spreadsheet
+                openDistributionListDialog.Filter = "Excel workbooks (*.xlsx;*.xls)|*.xlsx;*.xls";
+                if (openDistributionListDialog.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
+
+                Excel.Application excelApplication = new Excel.Application();
+                Excel.Workbook workbook = excelApplication.Workbooks.Open(openDistributionListDialog.FileName);
+                Excel.Range excelRange = ((Excel.Worksheet)workbook.Worksheets[1]).UsedRange;
+
+                // The header row's names are offered for each field
+                string[] columnNames = new string[excelRange.Columns.Count];
+                for (int column = Constants.ZERO; column < columnNames.Length; column++)
+                {
+                    columnNames[column] = Convert.ToString((object)(excelRange.Cells[1, column + 1] as Excel.Range).Value2);
+                }
+
+                Select_Excel_Columns objSelectColumns = new Select_Excel_Columns(columnNames, columnNumbersFromLoadTemplate);
+                if (objSelectColumns.ShowDialog() != DialogResult.OK)
+                {
+                    excelApplication.Quit();
+                    return;
+                }
+                SetColumnNumbers(objSelectColumns, excelRange, excelRange.Rows.Count);
+                excelApplication.Quit();
+
+                columnNumbersToSaveInTemplate = objSelectColumns.selectedColumns;
+
+                // A loaded template keeps the columns chosen, with the element names that
+                // btn_loadTemplate_Click reads, so it offers them again next time.
+                if (flagForLoadTemplates && templateFileName != null)
+                {
+                    XmlDocument template_document = new XmlDocument();
+                    template_document.Load(templateFileName);
+
+                    XmlNode node = template_document.SelectSingleNode("/Template/Columns");
+                    if (node == null)
+                    {
+                        node = template_document.CreateNode(XmlNodeType.Element, "Columns", null);
+                    }
+                    else
+                    {
+                        node.RemoveAll();
+                    }
+
+                    string[] columnTags = { "FirstNameColumn", "LastNameColumn", "FullNameColumn", "EmailAddressColumn", "CompanyNameColumn" };
+                    for (int column = 1; column < Constants.LIST_SIZE; column++)
+                    {
+                        XmlNode columnTag = template_document.CreateElement(column <= columnTags.Length ? columnTags[column - 1] : "Udf" + (column - columnTags.Length) + "Column");
+                        columnTag.InnerText = columnNumbersToSaveInTemplate[column].ToString();
+                        node.AppendChild(columnTag);
+                    }
+                    template_document.DocumentElement.AppendChild(node);
+                    template_document.Save(templateFileName);
+                }
+            }
+            else
+            {
+                // Without mail merge, the recipients are those of the open mail
+                mailItem.Recipients.ResolveAll();
+                foreach (Outlook.Recipient recipient in mailItem.Recipients)
+                {
+                    MailItemRecipients objRecipient = new MailItemRecipients();
+                    objRecipient.FullName = recipient.Name;
+                    objRecipient.EmailId = recipient.Address;
+                    Outlook.ContactItem contact = recipient.AddressEntry.GetContact();
+                    objRecipient.CompanyName = (contact != null) ? contact.CompanyName : "";
+                    recipientList.Add(objRecipient);
+                }
+            }
+
+            ProgressBar progressBar = new ProgressBar();
+            progressBar.SetProgressBarParameters(Constants.ZERO, recipientList.Count * watermarkList.Count, 1);
+            progressBar.Show();
+
+            for (int countRecipients = Constants.ZERO; countRecipients < recipientList.Count; countRecipients++)
+            {
+                MailItemRecipients recipient = recipientList[countRecipients];
+                // Each recipient's copies are written in a folder of its own
+                Directory.CreateDirectory(Constants.SUB_DIRECTORY_NAME + Constants.SEPARATOR + countRecipients.ToString());
+
+                Outlook.MailItem recipientMailItem = (Outlook.MailItem)outlookApplication.CreateItem(Outlook.OlItemType.olMailItem);
+                recipientMailItem.To = recipient.EmailId;
+                recipientMailItem.BodyFormat = Outlook.OlBodyFormat.olFormatHTML;
+                if (chbx_mailMerge.Checked)
+                {
+                    recipientMailItem.Subject = GetMailMergeSubject(mailItem.Subject, recipient);
+                    recipientMailItem.HTMLBody = GetMailMergeBody(mailItem.HTMLBody, recipient);
+                }
+                else
+                {
+                    recipientMailItem.Subject = mailItem.Subject;
+                    recipientMailItem.HTMLBody = mailItem.HTMLBody;
+                }
+
+                // Files are stamped in fileId order, each with its own stored settings
+                for (int countAttachments = Constants.ZERO; countAttachments < watermarkList.Count; countAttachments++)
+                {
+                    Watermark toStamp = watermarkList.Find(_watermark => _watermark.fileId == countAttachments);
+                    string watermarkText = GetWatermarkText(recipient, toStamp.name, toStamp.emailId, toStamp.companyName);
+                    string filePath = toStamp.AddWatermarkText(countAttachments, countRecipients, toStamp.fileName, toStamp.GET_ON_FIRSTPAGE, toStamp.GET_IN_FOREGROUND, watermarkText, toStamp.waterMarkFont, toStamp.waterMarkFontSize, toStamp.waterMarkFontColor, toStamp.waterMarkFontOpacity, toStamp.waterMarkRotation, toStamp.watermarkPosition, toStamp.specificPosition, toStamp.xPosition, toStamp.yPosition, toStamp.userText, toStamp.xTextPosition, toStamp.yTextPosition);
+                    recipientMailItem.Attachments.Add(filePath);
+
+                    progressBar.StartProgressBar();
+                    // Lets the progress window paint while the run goes on
+                    System.Windows.Forms.Application.DoEvents();
+                }
+
+                if (processId == 1)
+                {
+                    // Saved unsent into the folder picked by the user
+                    recipientMailItem.Save();
+                    recipientMailItem.Move(folder);
+                }
+                else
+                {
+                    recipientMailItem.Send();
+                }
+            }
+
+            progressBar.Close();
+        }
+
+        /*
          * This function reads the columns selected by user using dialog box
          * 
          * Store it in the MailItemRecipients object
@@ -1211,9 +1368,9 @@ namespace TunaWatermarkOutlookAddIn2007
                 cbx_FontColor.Text = "Yellow";
             }
 
-            // The font is shown by its PostScript name, which SetFontFace matches against its
-            // lower-case keys.
-            cbx_fontType.Text = objWatermark.waterMarkFont.PostscriptFontName;
+            // The font is shown by its lower-case registered name, the name the Font Type list
+            // and SetFontFace's keys use.
+            cbx_fontType.Text = objWatermark.waterMarkFont.PostscriptFontName.ToLowerInvariant();
             cbx_position.Text = objWatermark.watermarkPosition;
 
             if (objWatermark.GET_IN_FOREGROUND)
@@ -1678,7 +1835,7 @@ namespace TunaWatermarkOutlookAddIn2007
                             }
 
                             XmlNode fontType = template_document.CreateElement("FontType");
-                            fontType.InnerText = toSave.waterMarkFont.PostscriptFontName;
+                            fontType.InnerText = toSave.waterMarkFont.PostscriptFontName.ToLowerInvariant();
 
                             XmlNode position = template_document.CreateElement("Position");
                             position.InnerText = toSave.watermarkPosition;
