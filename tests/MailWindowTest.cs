@@ -48,6 +48,8 @@ namespace TunaWatermarkOutlookAddIn2007.Tests
             ui = control;
         }
 
+        protected static readonly string[] DefaultProfile = { "true", "true", "false", "5", "45", "36", "Light Gray", "helvetica-bold", "Middle Center", "true", "null", "null", "null", "null", "null", "true" };
+
         protected MailWindowTest()
         {
             if (!loaded)
@@ -156,12 +158,13 @@ namespace TunaWatermarkOutlookAddIn2007.Tests
             timer.Start();
         }
 
-        /// <summary>A message box, its text noted in messages, closed with the named button.</summary>
+        /// <summary>A dialog closed with the named button; a message box's text is noted in messages.</summary>
         protected Action<Form> Press(string button)
         {
             return dialog =>
             {
-                messages.Add((string)dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog));
+                FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (text != null) messages.Add((string)text.GetValue(dialog));
                 dialog.Controls.OfType<Button>().First(b => b.Text == button).PerformClick();
             };
         }
@@ -260,6 +263,7 @@ namespace TunaWatermarkOutlookAddIn2007.Tests
         protected List<Mail> Mails(string mailboxFolder)
         {
             string path = Path.Combine(folder, "Mailbox", mailboxFolder);
+            if (!Directory.Exists(path)) return new List<Mail>();
             return Directory.GetFiles(path, "*.eml").Select(file => ReadMail(File.ReadAllText(file))).OrderBy(mail => mail.To).ToList();
         }
 

@@ -28,8 +28,7 @@ namespace TunaWatermarkOutlookAddIn2007.Tests
                 Assert.True(Checked("chbx_foreground") && Checked("chkbx_firstPage"));
                 Assert.False(Find<ComboBox>("cbx_mailMergeSalutation").Enabled);
             });
-            Assert.Equal(new[] { "true", "true", "false", "5", "45", "36", "Light Gray", "helvetica-bold", "Middle Center", "true", "null", "null", "null", "null", "null", "true" },
-                File.ReadAllLines(Path.Combine(folder, "C:\\TunaWatermark\\Profiles\\Default.txt")));
+            Assert.Equal(DefaultProfile, File.ReadAllLines(Path.Combine(folder, "C:\\TunaWatermark\\Profiles\\Default.txt")));
         }
     }
 }
