@@ -34,7 +34,10 @@ namespace Microsoft.Office.Interop.Excel
                     while (reader.Read())
                     {
                         object[] row = new object[reader.FieldCount];
-                        reader.GetValues(row);
+                        for (int field = 0; field < row.Length; field++)
+                        {
+                            row[field] = reader.GetValue(field);
+                        }
                         rows.Add(row);
                         columns = System.Math.Max(columns, row.Length);
                     }
