@@ -267,17 +267,26 @@ namespace Microsoft.Office.Tools.Ribbon
 
     public class RibbonComboBox : RibbonControl
     {
+        // The text as the user typed or chose it, or as the code set it: a WinForms combo box
+        // would turn text that matches an item but for case into that item's text.
+        private string text;
+
         public RibbonComboBox() : base(new ComboBox { DropDownStyle = ComboBoxStyle.DropDown, Width = 110 }, true)
         {
             Items = new RibbonDropDownItemCollection(this, (ComboBox)Input);
+            Input.TextChanged += delegate { text = Input.Text; };
         }
 
         public IList<RibbonDropDownItem> Items { get; private set; }
 
         public string Text
         {
-            get { return Input.Text; }
-            set { Input.Text = value; }
+            get { return text; }
+            set
+            {
+                Input.Text = value;
+                text = value;
+            }
         }
     }
 

@@ -78,7 +78,7 @@ namespace TunaWatermarkOutlookAddIn2007.Tests
             });
         }
 
-        /// <summary>Runs the action on the UI thread; a dialog left open past two minutes is cancelled.</summary>
+        /// <summary>Runs the action on the UI thread; a dialog left open past a minute is cancelled.</summary>
         protected static void Do(Action action)
         {
             Exception error = null;
@@ -94,7 +94,7 @@ namespace TunaWatermarkOutlookAddIn2007.Tests
                     done.Set();
                 }
             }));
-            if (!done.WaitOne(TimeSpan.FromMinutes(2)))
+            if (!done.WaitOne(TimeSpan.FromMinutes(1)))
             {
                 string left = "";
                 ui.BeginInvoke((MethodInvoker)(() =>

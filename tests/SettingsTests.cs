@@ -72,6 +72,8 @@ namespace TunaWatermarkOutlookAddIn2007.Tests
                 Assert.Equal(new[] { "b.pdf", "Red", "courier", "Draft" }, new[] { "dd_fileList", "cbx_FontColor", "cbx_fontType", "edtbx_userText" }.Select(Text));
                 Choose("dd_fileList", "a.pdf");
                 Assert.Equal(new[] { "Blue", "times-bold", "" }, new[] { "cbx_FontColor", "cbx_fontType", "edtbx_userText" }.Select(Text));
+                Choose("dd_fileList", "b.pdf");
+                Assert.Equal("courier", Text("cbx_fontType"));
                 Assert.True(Checked("chbx_mailMerge") && Find<ComboBox>("cbx_mailMergeSalutation").Enabled);
                 Assert.Equal(new[] { "Ann Lee; bob@mail.example; ", "Report", "Dear {First Name}" }, new[] { "To", "Subject", "Body" }.Select(Text));
             });
