@@ -17,7 +17,7 @@ namespace Microsoft.Office.Interop.Outlook
 
     public enum OlEditorType { olEditorWord = 4 }
 
-    public enum OlBodyFormat { olFormatPlain = 1, olFormatHTML = 2 }
+    public enum OlBodyFormat { olFormatHTML = 2 }
 
     /// <summary>
     /// The mailbox: the folder named by the setting OUTLOOK_MAILBOX ("Mailbox" in the working

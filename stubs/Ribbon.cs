@@ -12,7 +12,7 @@ using System.Windows.Forms;
 
 namespace Microsoft.Office.Core
 {
-    public enum RibbonControlSize { RibbonControlSizeRegular = 0, RibbonControlSizeLarge = 1 }
+    public enum RibbonControlSize { RibbonControlSizeLarge = 1 }
 }
 
 namespace Microsoft.Office.Tools.Ribbon
