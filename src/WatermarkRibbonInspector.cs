@@ -829,7 +829,7 @@ namespace TunaWatermarkOutlookAddIn2007
                 if (flagForLoadTemplates && templateFileName != null)
                 {
                     XmlDocument template_document = new XmlDocument();
-                    template_document.Load(templateFileName);
+                    template_document.LoadXml(File.ReadAllText(templateFileName));
 
                     XmlNode node = template_document.SelectSingleNode("/Template/Columns");
                     if (node == null)
@@ -1691,7 +1691,7 @@ namespace TunaWatermarkOutlookAddIn2007
 
                     //Open the file
                     XmlDocument template_document = new XmlDocument();
-                    template_document.Load(saveTemplateDialog.FileName);
+                    template_document.LoadXml(File.ReadAllText(saveTemplateDialog.FileName));
 
                     XmlNode node;
 
@@ -1993,7 +1993,7 @@ namespace TunaWatermarkOutlookAddIn2007
                 if (openTemplateDialog.ShowDialog() == DialogResult.OK)
                 {
                     XmlDocument xmlDocument = new XmlDocument();
-                    xmlDocument.Load(openTemplateDialog.FileName);
+                    xmlDocument.LoadXml(File.ReadAllText(openTemplateDialog.FileName));
 
                     templateFileName = openTemplateDialog.FileName;
 

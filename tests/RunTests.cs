@@ -107,13 +107,13 @@ namespace TunaWatermarkOutlookAddIn2007.Tests
         [Fact]
         public void TheColumnsChosenAfterLoadingATemplateAreKeptInItAndChosenAgain()
         {
-            string template = Path.Combine(folder, "t.xml");
+            string template = Path.Combine(folder, "C:\\TunaWatermark\\Templates", "t.xml");
             MakeWorkbook("list.xlsx", new object[] { "Mail", "Name" }, new object[] { "ann@mail.example", "Ann" });
             AddFiles("a.pdf");
             Do(() =>
             {
                 Tick("chbx_mailMerge", true);
-                Answer(FileName(template));
+                Answer(FileName("t"));
                 Click("btn_saveTemplate");
             });
             List<string> chosenFirst = new List<string>(), chosenAgain = new List<string>();
@@ -122,7 +122,7 @@ namespace TunaWatermarkOutlookAddIn2007.Tests
                 Restart();
                 Do(() =>
                 {
-                    Answer(FileName(template));
+                    Answer(FileName("t.xml"));
                     Click("btn_loadTemplate");
                     Answer(FileName(Path.Combine(folder, "list.xlsx")), ChooseColumns(chosen, "First Name", "Name", "Email Address", "Mail"));
                     Click("btn_sendAll");
@@ -131,7 +131,7 @@ namespace TunaWatermarkOutlookAddIn2007.Tests
             Assert.Contains("First Name=", chosenFirst);
             Assert.Contains("First Name=Name", chosenAgain);
             Assert.Contains("Email Address=Mail", chosenAgain);
-            XElement columns = XDocument.Load(template).Root.Element("Columns");
+            XElement columns = XDocument.Parse(File.ReadAllText(template)).Root.Element("Columns");
             Assert.Equal(new[] { "2", "0", "0", "1" }, columns.Elements().Take(4).Select(column => column.Value));
             Assert.Equal("Udf10Column", columns.Elements().Last().Name.LocalName);
             Assert.Equal(2, Mails("Sent Items").Count);

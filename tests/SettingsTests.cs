@@ -42,7 +42,7 @@ namespace TunaWatermarkOutlookAddIn2007.Tests
         [Fact]
         public void ATemplateBringsBackTheFilesTheirSettingsTheMailMergeTheRecipientsAndTheSubject()
         {
-            string template = Path.Combine(folder, "t.xml");
+            string template = Path.Combine(folder, "C:\\TunaWatermark\\Templates", "t.xml");
             AddFiles("a.pdf", "b.pdf");
             Do(() =>
             {
@@ -56,17 +56,17 @@ namespace TunaWatermarkOutlookAddIn2007.Tests
                 Type("To", "Ann Lee; bob@mail.example");
                 Type("Subject", "Report");
                 Type("Body", "Dear {First Name}");
-                Answer(FileName(template));
+                Answer(FileName("t"));
                 Click("btn_saveTemplate");
             });
-            XDocument saved = XDocument.Load(template);
+            XDocument saved = XDocument.Parse(File.ReadAllText(template));
             Assert.Equal(new[] { "times-bold", "courier" }, saved.Descendants("FontType").Select(font => font.Value));
             Assert.Equal(new[] { "Ann Lee", "bob@mail.example" }, saved.Descendants("Recipient").Select(recipient => recipient.Value));
 
             Restart();
             Do(() =>
             {
-                Answer(FileName(template));
+                Answer(FileName("t.xml"));
                 Click("btn_loadTemplate");
                 Assert.Equal(new[] { "a.pdf", "b.pdf" }, Items("dd_fileList"));
                 Assert.Equal(new[] { "b.pdf", "Red", "courier", "Draft" }, new[] { "dd_fileList", "cbx_FontColor", "cbx_fontType", "edtbx_userText" }.Select(Text));
