@@ -145,7 +145,9 @@ namespace Microsoft.Office.Interop.Outlook
     /// <summary>A mail's window: the ribbon's tabs above To, Subject and the body.</summary>
     public class Inspector
     {
-        internal readonly Form Window = new Form { Text = "Untitled - Message", ClientSize = new System.Drawing.Size(1360, 650) };
+        // Narrower than the groups, which the ribbon scrolls, so that the window and its scroll
+        // bar fit a screen 1280 pixels wide, xvfb-run's own.
+        internal readonly Form Window = new Form { Text = "Untitled - Message", ClientSize = new System.Drawing.Size(1200, 650) };
         internal readonly TabControl Ribbon = new TabControl { Dock = DockStyle.Top, Height = 370 };
         private readonly MailItem mailItem;
 
