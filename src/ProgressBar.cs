@@ -21,7 +21,7 @@ namespace TunaWatermarkOutlookAddIn2007
         {
             progressBarControl.Minimum = minimum;
             progressBarControl.Maximum = maximum;
-            progressBarControl.Step = 1;
+            progressBarControl.Step = step;
         }
 
         // Public method for controling the progress bar from others classes

@@ -68,15 +68,13 @@ namespace TunaWatermarkOutlookAddIn2007
         /// </summary>
         public string AddWatermarkText(int countAttachments, int countRecipients, string fileName, bool GET_ON_FIRSTPAGE, bool GET_IN_FOREGROUND, string watermarkText, BaseFont waterMarkFont, float waterMarkFontSize, iTextSharp.text.Color waterMarkFontColor, float waterMarkFontOpacity, float waterMarkRotation, string watermarkPosition, bool specificPosition, float xPosition, float yPosition, string userText, float xTextPosition, float yTextPosition)
         {
-            PdfReader pdfReader = new PdfReader(Constants.COPY_FILES + Constants.SEPARATOR + fileName);
-            FileStream fileStream = new FileStream(Constants.SUB_DIRECTORY_NAME + Constants.SEPARATOR + countRecipients.ToString() + Constants.SEPARATOR + fileName, FileMode.Create);
+            // The using declarations release the file handles when anything below throws.
+            using PdfReader pdfReader = new PdfReader(Constants.COPY_FILES + Constants.SEPARATOR + fileName);
+            using FileStream fileStream = new FileStream(Constants.SUB_DIRECTORY_NAME + Constants.SEPARATOR + countRecipients.ToString() + Constants.SEPARATOR + fileName, FileMode.Create);
             int numberOfPages = pdfReader.NumberOfPages;
             // The stamper writes into fileStream, so all three must stay open until the stamper is
             // closed below.
             PdfStamper pdfStamper = new PdfStamper(pdfReader, fileStream);
-
-            // Find out the width and height of the document
-            rectangle = pdfReader.GetPageSizeWithRotation(1);
 
             // Opacity of the watermark text
             pdfGState = new PdfGState();
@@ -92,6 +90,9 @@ namespace TunaWatermarkOutlookAddIn2007
 
             for (int page = 1; page <= numberOfPages; page++)
             {
+                // Find out the width and height of this page
+                rectangle = pdfReader.GetPageSizeWithRotation(page);
+
                 PdfContentByte pdfContentByte;
 
                 if (GET_IN_FOREGROUND)
@@ -224,13 +225,10 @@ namespace TunaWatermarkOutlookAddIn2007
         public void AddWatermarkText(int fileId, string fileName, bool GET_ON_FIRSTPAGE, bool GET_IN_FOREGROUND, string watermarkText, BaseFont waterMarkFont, float waterMarkFontSize, iTextSharp.text.Color waterMarkFontColor, float waterMarkFontOpacity, float waterMarkRotation, string watermarkPosition, bool specificPosition, float xPosition, float yPosition, string userText, float xTextPosition, float yTextPosition)
         {
             PdfContentByte pdfContentByte;
-            PdfReader pdfReader = new PdfReader(Constants.COPY_FILES + Constants.SEPARATOR + fileName);
-            FileStream fileStream = new FileStream(Constants.COPY_FILES + Constants.SEPARATOR + Constants.TEMP_FILE_NAME + fileName, FileMode.Create);
+            using PdfReader pdfReader = new PdfReader(Constants.COPY_FILES + Constants.SEPARATOR + fileName);
+            using FileStream fileStream = new FileStream(Constants.COPY_FILES + Constants.SEPARATOR + Constants.TEMP_FILE_NAME + fileName, FileMode.Create);
             int numberOfPages = pdfReader.NumberOfPages;
             PdfStamper pdfStamper = new PdfStamper(pdfReader, fileStream);
-
-            // Find out the width and height of the document
-            rectangle = pdfReader.GetPageSizeWithRotation(1);
 
             // Opacity of the watermark text
             pdfGState = new PdfGState();
@@ -244,6 +242,9 @@ namespace TunaWatermarkOutlookAddIn2007
 
             for (int page = 1; page <= numberOfPages; page++)
             {
+                // Find out the width and height of this page
+                rectangle = pdfReader.GetPageSizeWithRotation(page);
+
                 if (GET_IN_FOREGROUND)
                 {
                     pdfContentByte = pdfStamper.GetOverContent(page);

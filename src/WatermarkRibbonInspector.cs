@@ -540,9 +540,11 @@ namespace TunaWatermarkOutlookAddIn2007
                 //Removing the file from the dropdown list 
                 dd_fileList.Items.RemoveAt(dd_fileList.SelectedItemIndex);
 
-                // fileIds are renumbered 0..n-1 in list order so that fileId stays equal to the
-                // dropdown index. Every lookup by SelectedItemIndex relies on that. For example,
-                // removing id 1 from ids 0, 1 and 2 leaves 0 and 1.
+                // fileIds are renumbered 0..n-1 in fileId order, not list order (a switch or a
+                // preview appends its entry), so that fileId stays equal to the dropdown index.
+                // Every lookup by SelectedItemIndex relies on that. For example, removing id 1
+                // from ids 0, 1 and 2 leaves 0 and 1.
+                watermarkList.Sort((first, second) => first.fileId.CompareTo(second.fileId));
                 int itemCount = Constants.ZERO;
                 foreach(Watermark _watermark in watermarkList)
                 {

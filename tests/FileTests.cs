@@ -48,12 +48,16 @@ namespace TunaWatermarkOutlookAddIn2007.Tests
             AddFiles("a.pdf", "b.pdf", "c.pdf");
             Do(() =>
             {
+                // Leaving a.pdf stores its settings after those of c.pdf.
+                Choose("dd_fileList", "a.pdf");
+                Type("cbx_FontColor", "Red");
                 Choose("dd_fileList", "b.pdf");
                 Click("btn_removeFiles");
                 Assert.Equal(new[] { "a.pdf", "c.pdf" }, Items("dd_fileList"));
                 Assert.Equal("c.pdf", Text("dd_fileList"));
-                // c.pdf now has id 1, its index, by which a switch finds it.
+                // a.pdf and c.pdf now have ids 0 and 1, their indexes, by which a switch finds them.
                 Choose("dd_fileList", "a.pdf");
+                Assert.Equal("Red", Text("cbx_FontColor"));
                 Choose("dd_fileList", "c.pdf");
                 Assert.Empty(messages);
                 Click("btn_removeFiles");
@@ -83,6 +87,17 @@ namespace TunaWatermarkOutlookAddIn2007.Tests
                 Click("btn_preview");
             });
             Assert.Contains("(sample.user@mail.example )", PdfText(File.ReadAllBytes(CopyFiles("Watermarka.pdf"))));
+
+            // Each page is stamped within its own size: Top Left sits 66 points below its top.
+            File.WriteAllBytes(CopyFiles("a.pdf"), PdfOfTwoPageSizes());
+            Do(() =>
+            {
+                Tick("chkbx_firstPage", false);
+                Type("cbx_position", "Top Left");
+                Answer(Press("OK"));
+                Click("btn_preview");
+            });
+            Assert.Contains(" 30 234 Tm", PageContent(File.ReadAllBytes(CopyFiles("Watermarka.pdf")), 2));
         }
 
         [Fact]
@@ -95,7 +110,16 @@ namespace TunaWatermarkOutlookAddIn2007.Tests
                 Answer(Press("OK"));
                 Click("btn_preview");
             });
-            Assert.StartsWith("Tuna Watermarking: \n This file cannot be watermarked", messages[0]);
+            // A file that opens but may not be changed is refused on every try, its files released.
+            File.WriteAllBytes(CopyFiles("a.pdf"), EncryptedPdf(null));
+            Do(() =>
+            {
+                Answer(Press("OK"), Press("OK"));
+                Click("btn_preview");
+                Click("btn_preview");
+            });
+            Assert.Equal(3, messages.Count);
+            Assert.All(messages, message => Assert.StartsWith("Tuna Watermarking: \n This file cannot be watermarked", message));
         }
     }
 }

@@ -210,15 +210,37 @@ namespace TunaWatermarkOutlookAddIn2007.Tests
             document.Close();
         }
 
-        protected static byte[] EncryptedPdf()
+        /// <summary>A PDF that needs the user password to be opened, or with none only the owner's to be changed.</summary>
+        protected static byte[] EncryptedPdf(string userPassword = "user")
         {
             MemoryStream pdf = new MemoryStream();
             Document document = new Document();
-            PdfWriter.GetInstance(document, pdf).SetEncryption(PdfWriter.STRENGTH128BITS, "user", "owner", 0);
+            PdfWriter.GetInstance(document, pdf).SetEncryption(PdfWriter.STRENGTH128BITS, userPassword, "owner", 0);
             document.Open();
             document.Add(new Paragraph("secret"));
             document.Close();
             return pdf.ToArray();
+        }
+
+        /// <summary>A PDF whose second page, 400 by 300, is smaller than its first, an A4 page.</summary>
+        protected static byte[] PdfOfTwoPageSizes()
+        {
+            MemoryStream pdf = new MemoryStream();
+            Document document = new Document(PageSize.A4);
+            PdfWriter.GetInstance(document, pdf);
+            document.Open();
+            document.Add(new Paragraph("large"));
+            document.SetPageSize(new iTextSharp.text.Rectangle(400, 300));
+            document.NewPage();
+            document.Add(new Paragraph("small"));
+            document.Close();
+            return pdf.ToArray();
+        }
+
+        /// <summary>The content stream of one page of a PDF.</summary>
+        protected static string PageContent(byte[] pdf, int page)
+        {
+            return Encoding.GetEncoding(1252).GetString(new PdfReader(pdf).GetPageContent(page));
         }
 
         /// <summary>The text drawn on a PDF's pages, as its content streams hold it.</summary>

@@ -39,10 +39,14 @@ namespace TunaWatermarkOutlookAddIn2007.Tests
         public void SaveAllSavesOneMailPerRecipientEachStampedWithItsOwnNameAndStepsTheProgress()
         {
             AddFiles("a.pdf", "b.pdf");
+            // b.pdf, selected, is stamped at the Top Left of each page, 66 points below its own top.
+            File.WriteAllBytes(Path.Combine(folder, "C:\\TunaWatermark\\File Copies\\b.pdf"), PdfOfTwoPageSizes());
             OpenMail("Ann Lee; Bob Roe", "Papers", "Hello");
             System.Windows.Forms.ProgressBar progress = null;
             Do(() =>
             {
+                Tick("chkbx_firstPage", false);
+                Type("cbx_position", "Top Left");
                 System.Windows.Forms.Timer watch = new System.Windows.Forms.Timer { Interval = 1 };
                 watch.Tick += (sender, e) => progress = progress ?? System.Windows.Forms.Application.OpenForms.OfType<ProgressBar>().SelectMany(form => form.Controls.OfType<System.Windows.Forms.ProgressBar>()).FirstOrDefault();
                 watch.Start();
@@ -55,8 +59,28 @@ namespace TunaWatermarkOutlookAddIn2007.Tests
             Assert.All(mails, mail => Assert.Equal(new[] { "Papers", "Hello", "a.pdf b.pdf" }, new[] { mail.Subject, mail.Body, string.Join(" ", mail.Attachments.Keys.OrderBy(name => name)) }));
             Assert.All(mails[0].Attachments.Values, pdf => Assert.Contains("(Ann Lee ann@mail.example )", PdfText(pdf)));
             Assert.All(mails[1].Attachments.Values, pdf => Assert.Contains("(Bob Roe bob@mail.example )", PdfText(pdf)));
+            Assert.All(mails, mail => Assert.Contains(" 30 234 Tm", PageContent(mail.Attachments["b.pdf"], 2)));
             Assert.Empty(Mails("Sent Items"));
             Assert.Equal(new[] { 4, 4 }, new[] { progress.Maximum, progress.Value });
+        }
+
+        [Fact]
+        public void AFileThatMayNotBeChangedIsRefusedOnEveryRun()
+        {
+            AddFiles("a.pdf");
+            File.WriteAllBytes(Path.Combine(folder, "C:\\TunaWatermark\\File Copies\\a.pdf"), EncryptedPdf(null));
+            OpenMail("Ann Lee", "Papers", "Hello");
+            Do(() =>
+            {
+                Answer(Press("OK"), Press("OK"));
+                Click("btn_sendAll");
+                Click("btn_sendAll");
+                // The user closes the progress windows that the refused runs left open.
+                System.Windows.Forms.Application.OpenForms.OfType<ProgressBar>().ToList().ForEach(form => form.Close());
+            });
+            Assert.Equal(2, messages.Count);
+            Assert.All(messages, message => Assert.StartsWith("Tuna Watermarking: This file cannot be watermarked", message));
+            Assert.Empty(Mails("Inbox"));
         }
 
         [Fact]
