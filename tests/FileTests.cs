@@ -5,11 +5,6 @@ namespace TunaWatermarkOutlookAddIn2007.Tests
 {
     public class FileTests : MailWindowTest
     {
-        private string CopyFiles(string name)
-        {
-            return Path.Combine(folder, "C:\\TunaWatermark\\File Copies\\" + name);
-        }
-
         [Fact]
         public void AddFilesListsCopiesAndSelectsTheLastOne()
         {

@@ -190,6 +190,12 @@ namespace TunaWatermarkOutlookAddIn2007.Tests
             };
         }
 
+        /// <summary>The add-in's copy of an added file, or of its preview.</summary>
+        protected string CopyFiles(string name)
+        {
+            return Path.Combine(folder, "C:\\TunaWatermark\\File Copies\\" + name);
+        }
+
         /// <summary>Adds PDFs of one page each, made in the working folder, through Add File(s).</summary>
         protected void AddFiles(params string[] names)
         {

@@ -40,7 +40,7 @@ namespace TunaWatermarkOutlookAddIn2007.Tests
         {
             AddFiles("a.pdf", "b.pdf");
             // b.pdf, selected, is stamped at the Top Left of each page, 66 points below its own top.
-            File.WriteAllBytes(Path.Combine(folder, "C:\\TunaWatermark\\File Copies\\b.pdf"), PdfOfTwoPageSizes());
+            File.WriteAllBytes(CopyFiles("b.pdf"), PdfOfTwoPageSizes());
             OpenMail("Ann Lee; Bob Roe", "Papers", "Hello");
             System.Windows.Forms.ProgressBar progress = null;
             Do(() =>
@@ -68,7 +68,7 @@ namespace TunaWatermarkOutlookAddIn2007.Tests
         public void AFileThatMayNotBeChangedIsRefusedOnEveryRun()
         {
             AddFiles("a.pdf");
-            File.WriteAllBytes(Path.Combine(folder, "C:\\TunaWatermark\\File Copies\\a.pdf"), EncryptedPdf(null));
+            File.WriteAllBytes(CopyFiles("a.pdf"), EncryptedPdf(null));
             OpenMail("Ann Lee", "Papers", "Hello");
             Do(() =>
             {
