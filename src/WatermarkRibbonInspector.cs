@@ -456,31 +456,31 @@ namespace TunaWatermarkOutlookAddIn2007
 
                 if (openFileDialogAddFiles.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    string[] fileNames;
+                    string[] filePaths;
                     // SafeFileNames holds the bare file names and FileNames the full paths. Each
                     // name labels the dropdown item and names the copy in COPY_FILES; each path is
                     // kept as filePath.
-                    string[] filePaths = openFileDialogAddFiles.SafeFileNames;
+                    string[] fileNames = openFileDialogAddFiles.SafeFileNames;
 
-                    fileNames = openFileDialogAddFiles.FileNames;
+                    filePaths = openFileDialogAddFiles.FileNames;
                     
                     //Code to accomodate multiple files added 
-                    if (fileNames.Length > Constants.ZERO)
+                    if (filePaths.Length > Constants.ZERO)
                     {
-                        for (int attachments = Constants.ZERO; attachments < fileNames.Length; attachments++)
+                        for (int attachments = Constants.ZERO; attachments < filePaths.Length; attachments++)
                         {
                             //Code to add files onto dropdown box
                             ribbonDropDownItem = Factory.CreateRibbonDropDownItem();
-                            ribbonDropDownItem.Label = filePaths[attachments];
+                            ribbonDropDownItem.Label = fileNames[attachments];
                             dd_fileList.Items.Add(ribbonDropDownItem);
 
                             /*Code to copy files onto the temp folder
                              * to enable password protected pdf files to be watermarked
                             */
-                            FileInfo fileInfo = new FileInfo(fileNames[attachments]);
+                            FileInfo fileInfo = new FileInfo(filePaths[attachments]);
                             // The copy in COPY_FILES is named after the bare file name and
                             // overwrites any earlier copy with that name.
-                            fileInfo.CopyTo(Constants.COPY_FILES + Constants.SEPARATOR + filePaths[attachments], true);
+                            fileInfo.CopyTo(Constants.COPY_FILES + Constants.SEPARATOR + fileNames[attachments], true);
 
                             // Each new file starts with whatever settings are currently on the
                             // ribbon.
@@ -488,8 +488,8 @@ namespace TunaWatermarkOutlookAddIn2007
                             // fileIndex is the next free id. Each new file takes it, so fileId
                             // matches the position the item gets in dd_fileList.
                             _watermark.fileId = fileIndex;
-                            _watermark.fileName = filePaths[attachments];
-                            _watermark.filePath = fileNames[attachments];
+                            _watermark.fileName = fileNames[attachments];
+                            _watermark.filePath = filePaths[attachments];
                             //Code to add code into watermarkList; 
                             watermarkList.Add(_watermark);
                             
