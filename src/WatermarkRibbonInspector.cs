@@ -599,7 +599,7 @@ namespace TunaWatermarkOutlookAddIn2007
             // fields are saved first and copied back onto it.
             int fileId = _currentWatermark.fileId;
             string fileName = _currentWatermark.fileName;
-            string filepath = _currentWatermark.filePath;
+            string filePath = _currentWatermark.filePath;
                 
             watermarkList.Remove(_currentWatermark);
             //Code to store watermark paramters for current files
@@ -607,7 +607,7 @@ namespace TunaWatermarkOutlookAddIn2007
             _currentWatermark = this.GetWatermarkParameters();
             _currentWatermark.fileId = fileId;
             _currentWatermark.fileName = fileName;
-            _currentWatermark.filePath = filepath;
+            _currentWatermark.filePath = filePath;
             watermarkList.Add(_currentWatermark);
 
             //Code to fetch watermark paramters stored in watermarkList
@@ -662,7 +662,7 @@ namespace TunaWatermarkOutlookAddIn2007
                 });
                 int fileId = toAdd.fileId;
                 string fileName = toAdd.fileName;
-                string filepath = toAdd.filePath;
+                string filePath = toAdd.filePath;
 
 
                 watermarkList.Remove(toAdd);
@@ -670,7 +670,7 @@ namespace TunaWatermarkOutlookAddIn2007
                 toAdd = GetWatermarkParameters();
                 toAdd.fileId = fileId;
                 toAdd.fileName = fileName;
-                toAdd.filePath = filepath;
+                toAdd.filePath = filePath;
                 
                 // The refreshed entry is appended, so list order no longer follows fileId. Lookups
                 // therefore always go by fileId and never by position.
@@ -721,8 +721,8 @@ namespace TunaWatermarkOutlookAddIn2007
         {
             try
             {
-                Outlook.Application outLookApplication = Globals.ThisAddIn.Application;
-                Outlook.NameSpace outLookNameSpace = outLookApplication.GetNamespace("MAPI");
+                Outlook.Application outlookApplication = Globals.ThisAddIn.Application;
+                Outlook.NameSpace outlookNameSpace = outlookApplication.GetNamespace("MAPI");
 
                 // This is the same small-font Multiline check as in Send All. It runs before the
                 // folder picker so that cancelling it never opens the picker.
@@ -732,7 +732,7 @@ namespace TunaWatermarkOutlookAddIn2007
                 }
                 // PickFolder returns null when the user cancels the dialog, which is handled just
                 // below.
-                Outlook.MAPIFolder folder = outLookNameSpace.PickFolder();
+                Outlook.MAPIFolder folder = outlookNameSpace.PickFolder();
 
                 if (folder == null)
                 {
@@ -1728,14 +1728,14 @@ namespace TunaWatermarkOutlookAddIn2007
 
                         int fileId = _currentWatermark.fileId;
                         string fileName = _currentWatermark.fileName;
-                        string filepath = _currentWatermark.filePath;
+                        string filePath = _currentWatermark.filePath;
 
                         watermarkList.Remove(_currentWatermark);
 
                         _currentWatermark = this.GetWatermarkParameters();
                         _currentWatermark.fileId = fileId;
                         _currentWatermark.fileName = fileName;
-                        _currentWatermark.filePath = filepath;
+                        _currentWatermark.filePath = filePath;
 
                         watermarkList.Add(_currentWatermark);
                         //Do save for multiple watermarks
@@ -1906,12 +1906,12 @@ namespace TunaWatermarkOutlookAddIn2007
                         node.RemoveAll();
                     }
 
-                    XmlNode mailMergeCheckBOx = template_document.CreateElement("MailMergeCheckbox");
+                    XmlNode mailMergeCheckBox = template_document.CreateElement("MailMergeCheckbox");
                     XmlNode mailMergeBody = template_document.CreateElement("MailMergeBody");
 
                     if (chbx_mailMerge.Checked == true)
                     {
-                        mailMergeCheckBOx.InnerText = "true";
+                        mailMergeCheckBox.InnerText = "true";
                         // The HTML body is stored only while mail merge is on. An empty body tells
                         // the loader to leave the mail body unchanged.
                         mailMergeBody.InnerText = mailItem.HTMLBody;
@@ -1919,11 +1919,11 @@ namespace TunaWatermarkOutlookAddIn2007
                     }
                     if (chbx_mailMerge.Checked == false)
                     {
-                        mailMergeCheckBOx.InnerText = "false";
+                        mailMergeCheckBox.InnerText = "false";
                         mailMergeBody.InnerText = "";
 
                     }
-                    node.AppendChild(mailMergeCheckBOx);
+                    node.AppendChild(mailMergeCheckBox);
                     node.AppendChild(mailMergeBody);
                     template_document.DocumentElement.AppendChild(node);
 
@@ -2260,12 +2260,12 @@ namespace TunaWatermarkOutlookAddIn2007
                 {
 
                     currentWordDoc = (Microsoft.Office.Interop.Word.Document)mailItem.GetInspector.WordEditor;
-                    Windows w = currentWordDoc.Windows;
+                    Windows windows = currentWordDoc.Windows;
                     Selection currentWordSelection;
 
-                    foreach (Window wins in w)
+                    foreach (Window window in windows)
                     {
-                        currentWordSelection = wins.Selection;
+                        currentWordSelection = window.Selection;
 
                         // The placeholder goes after the selection in every window of the
                         // document, for example "{First Name}". GetMailMergeSubject and
