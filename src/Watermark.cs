@@ -212,9 +212,7 @@ namespace TunaWatermarkOutlookAddIn2007
 
             // This must match the path used for fileStream above, since callers locate the stamped
             // copy by it.
-            string filePath = Constants.SUB_DIRECTORY_NAME + Constants.SEPARATOR + countRecipients.ToString() + Constants.SEPARATOR + fileName;
-
-            return filePath;
+            return Constants.SUB_DIRECTORY_NAME + Constants.SEPARATOR + countRecipients.ToString() + Constants.SEPARATOR + fileName;
         }
 
         /// <summary>

@@ -159,7 +159,7 @@ namespace TunaWatermarkOutlookAddIn2007
                 
                 // A missing or empty profile file is replaced by the defaults below and then read
                 // again.
-                if (profileInfo.Exists && (profileInfo.Length.ToString() != "0"))
+                if (profileInfo.Exists && (profileInfo.Length != 0))
                 {
                     StreamReader reader = new StreamReader(Constants.PROFILE_DIRECTORY + Constants.SEPARATOR + profileName + Constants.TEXT_FILE);
                     
@@ -1198,8 +1198,7 @@ namespace TunaWatermarkOutlookAddIn2007
         private Watermark GetWatermarkParameters()
         {
            Watermark _watermark = new Watermark();
-           // NULL_STRING is prefixed to DUMMY_CONTENT here.
-           _watermark.watermarkText = Constants.NULL_STRING + Constants.DUMMY_CONTENT;
+           _watermark.watermarkText = Constants.DUMMY_CONTENT;
 
            if (chkbx_name.Checked)
            {
@@ -1234,7 +1233,7 @@ namespace TunaWatermarkOutlookAddIn2007
            // The ribbon shows opacity as a percentage, while the watermark stores a fraction. For
            // example, 5 becomes 0.05. LoadUIWithWatermarkParameters multiplies by 100 to reverse
            // this.
-           _watermark.waterMarkFontOpacity = Convert.ToSingle(cbx_Opacity.Text) * Convert.ToSingle(0.01);
+           _watermark.waterMarkFontOpacity = Convert.ToSingle(cbx_Opacity.Text) * 0.01f;
            _watermark.waterMarkRotation = Convert.ToInt32(cbx_angle.Text);
            _watermark.watermarkPosition = cbx_position.Text;
 
@@ -1959,7 +1958,7 @@ namespace TunaWatermarkOutlookAddIn2007
                         node.RemoveAll();
                     }
 
-                    XmlNode mailSubject = template_document.CreateElement("SubjectLine"); ;
+                    XmlNode mailSubject = template_document.CreateElement("SubjectLine");
                     mailSubject.InnerText = mailItem.Subject;
 
                     node.AppendChild(mailSubject);
@@ -2034,8 +2033,6 @@ namespace TunaWatermarkOutlookAddIn2007
                                 else if (node.Name == "EmailId") { _watermark.emailId = Convert.ToBoolean(node.InnerText); }
                                 else if (node.Name == "CompanyName") { _watermark.companyName = Convert.ToBoolean(node.InnerText); }
                             }
-                            // watermarkText is set to DUMMY_CONTENT alone, without the NULL_STRING
-                            // prefix that GetWatermarkParameters adds.
                             _watermark.watermarkText = Constants.DUMMY_CONTENT;
 
                             watermarkList.Add(_watermark);
