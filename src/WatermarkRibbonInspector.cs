@@ -1394,7 +1394,7 @@ namespace TunaWatermarkOutlookAddIn2007
 
             // A coordinate of 0 is shown as an empty box, so 0 and "unset" look the same.
             // Re-reading an empty box then turns specificPosition off.
-            if ((objWatermark.xPosition.ToString() == "null") || (objWatermark.xPosition.ToString() == "0"))
+            if (objWatermark.xPosition == 0)
             {
                 edtbx_xcoord.Text = "";
             }
@@ -1403,7 +1403,7 @@ namespace TunaWatermarkOutlookAddIn2007
                 edtbx_xcoord.Text = objWatermark.xPosition.ToString();
             }
 
-            if ((objWatermark.yPosition.ToString() == "null") || (objWatermark.yPosition.ToString() == "0"))
+            if (objWatermark.yPosition == 0)
             {
                 edtbx_ycoord.Text = "";
             }
@@ -1423,7 +1423,7 @@ namespace TunaWatermarkOutlookAddIn2007
                 edtbx_userText.Text = "";
             }
 
-            if ((objWatermark.xTextPosition.ToString() == "null") || (objWatermark.xTextPosition.ToString() == "0"))
+            if (objWatermark.xTextPosition == 0)
             {
                 edtbx_xTextCoordinate.Text = "";
             }
@@ -1432,7 +1432,7 @@ namespace TunaWatermarkOutlookAddIn2007
                 edtbx_xTextCoordinate.Text = objWatermark.xTextPosition.ToString();
             }
 
-            if ((objWatermark.yTextPosition.ToString() == "null") || (objWatermark.yTextPosition.ToString() == "0"))
+            if (objWatermark.yTextPosition == 0)
             {
                 edtbx_yTextCoordinate.Text = "";
             }
