@@ -1,5 +1,3 @@
-using System;
-
 namespace TunaWatermarkOutlookAddIn2007
 {
     using System;
